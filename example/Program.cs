@@ -65,7 +65,7 @@ public static class Program
         Text("PAUSE", texts).AddComponent<TranslateObject_enable>();
         Text("VIP", texts);
         Button("more", texts).AddComponent<MoreScript>();
-        Button("privacy", texts).AddComponent<YszcScripte>();
+        Button("privacy", texts).AddComponent<YszcScript>();
 
         var vivo = Root("Vivo").AddComponent<VivoScript>();
         vivo.btn1 = Button("btn1", vivo.gameObject);

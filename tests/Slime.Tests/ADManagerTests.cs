@@ -17,7 +17,7 @@ public class ADManagerTests : SceneTest
         Assert.True(Obj("Canvas/more").activeSelf);
         Assert.True(Obj("Canvas/privacy").activeSelf);
         Obj("Canvas/more").GetComponent<MoreScript>().clickMore();
-        Obj("Canvas/privacy").GetComponent<YszcScripte>().clickMore();
+        Obj("Canvas/privacy").GetComponent<YszcScript>().clickMore();
         Assert.Contains("ADManager.more()", Output.ToString());
         Assert.Contains("ADManager.yszc()", Output.ToString());
     }

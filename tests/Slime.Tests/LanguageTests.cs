@@ -8,19 +8,21 @@ public class LanguageTests : SceneTest
 {
     static Text Text(string path) => Obj(path).GetComponent<Text>();
 
-    // Resources with a Chinese sprite named as the English one of the image that follows
+    // Resources with Chinese sprites, in the first and the last folder, named as the English ones of the images that follow
     static void ChineseArt()
     {
         string folder = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(folder, "chinese/UI 2.0/2.0"));
+        Directory.CreateDirectory(Path.Combine(folder, "chinese/Textures"));
         File.WriteAllText(Path.Combine(folder, "chinese/UI 2.0/2.0/btn_play.png"), "");
+        File.WriteAllText(Path.Combine(folder, "chinese/Textures/btn_shop.png"), "");
         Resources.Folder = folder;
     }
 
-    static Image EnglishImage()
+    static Image EnglishImage(string name = "btn_play")
     {
-        var image = new GameObject("play").AddComponent<Image>();
-        image.sprite = new Sprite { name = "btn_play" };
+        var image = new GameObject(name).AddComponent<Image>();
+        image.sprite = new Sprite { name = name };
         return image;
     }
 
@@ -42,11 +44,14 @@ public class LanguageTests : SceneTest
         Assert.Equal("会员", Text("Canvas/PAUSE").text);
         Assert.Same(font, Text("Canvas/PAUSE").font);
 
-        var image = EnglishImage();
-        var english = image.sprite;
-        LanguageManager._instance.changeTextPart(image.gameObject);
-        Assert.NotSame(english, image.sprite);
-        Assert.Equal("btn_play", image.sprite.name);
+        foreach (var name in new[] { "btn_play", "btn_shop" })
+        {
+            var image = EnglishImage(name);
+            var english = image.sprite;
+            LanguageManager._instance.changeTextPart(image.gameObject);
+            Assert.NotSame(english, image.sprite);
+            Assert.Equal(name, image.sprite.name);
+        }
     }
 
     [Fact]

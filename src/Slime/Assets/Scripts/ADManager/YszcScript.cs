@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class YszcScripte : MonoBehaviour
+public class YszcScript : MonoBehaviour
 {
 	void Start()
 	{

@@ -67,16 +67,16 @@ public class LanguageManager : MonoBehaviour
             //加载目录下 所有图片
             var obj1 = Resources.LoadAll(stringarrp[i], typeof(Sprite));
             //存储到spriteArr
-            spriteArr = new Sprite[obj1.Length];
+            System.Array.Resize(ref spriteArr, spriteMun + obj1.Length);
             for (var j = 0; j < obj1.Length; j++)
             {
                 spriteMun++;
-                spriteArr[j] = (Sprite)obj1[j];
-                string key = spriteArr[j].name;
+                spriteArr[spriteMun - 1] = (Sprite)obj1[j];
+                string key = spriteArr[spriteMun - 1].name;
 
                 if (!ht.ContainsKey(key))
                 {
-                    ht.Add(key, spriteArr[j]);
+                    ht.Add(key, spriteArr[spriteMun - 1]);
                 }
             }
         }
