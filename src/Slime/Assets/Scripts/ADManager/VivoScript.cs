@@ -11,10 +11,10 @@ public class VivoScript : MonoBehaviour
     public GameObject btn2;
     void Start()
     {
-        int tatoday = DateTime.Now.Day;
-        int recourdday = PlayerPrefs.GetInt("vivo_gamecenter_day",0);
-        print("=======recourdday:"+recourdday);
-        if (tatoday == recourdday) {
+        int today = DateTime.Now.Day;
+        int recordedDay = PlayerPrefs.GetInt("vivo_gamecenter_day",0);
+        print("=======recourdday:"+recordedDay);
+        if (today == recordedDay) {
             //已领取
             btn1.SetActive(false);
             return;
@@ -36,8 +36,8 @@ public class VivoScript : MonoBehaviour
             btn1.SetActive(false);
             btn2.SetActive(false);
             ADManager._instance.androidToast("恭喜获得奖励");
-            int tatoday =  DateTime.Now.Day;
-            PlayerPrefs.SetInt("vivo_gamecenter_day", tatoday);
+            int today =  DateTime.Now.Day;
+            PlayerPrefs.SetInt("vivo_gamecenter_day", today);
         });
     }
 
