@@ -7,7 +7,7 @@ public class Global
     public static SlimeInfoList m_slimeData;
     public static float SPLASH_TIME = 4.5f;
     public static string[] COLOR_EFFECT = new string[]{"#1E92E55A", "#898A5E5A", "#8910575A"};
-    private static int[] m_consitencyType = new int[] { 1, 1, 1, 2, 0, 2, 2, 1, 1, 0, 1, 0, 2, 1, 1, 1, 1, 2, 2, 1, 1, 1, 2 };
+    private static int[] m_consistencyType = new int[] { 1, 1, 1, 2, 0, 2, 2, 1, 1, 0, 1, 0, 2, 1, 1, 1, 1, 2, 2, 1, 1, 1, 2 };
     private static float[] m_RestDistanceScalar = new float[] { 0.95f, 0.95f, 0.55f };
     private static float[] m_VelocityDamping = new float[] { 0.8f, 0.05f, 0.1f };
     private static float[] m_fDelays = new float[] { 10, 10, 0 };
@@ -31,9 +31,9 @@ public class Global
         {
             m_slimeData.m_slimeList = new List<SlimeInfo>();
 
-            for (int i = 0; i < m_consitencyType.Length; i ++)
+            for (int i = 0; i < m_consistencyType.Length; i ++)
             {
-                int nType = m_consitencyType[i];
+                int nType = m_consistencyType[i];
                 SlimeInfo info = new SlimeInfo();
                 info.m_fRestDistanceScalar = m_RestDistanceScalar[nType];
                 info.m_fVelocityDamping = m_VelocityDamping[nType];
