@@ -158,7 +158,7 @@ public class LanguageManager : MonoBehaviour
                 {
                     if (currentType == 3)
                     {
-                        l = LanguageConfig.arlarr[i];
+                        l = LanguageConfig.arabicArray[i];
                         break;
                     }
                     l = LanguageConfig.languageArray[i, currentType];
