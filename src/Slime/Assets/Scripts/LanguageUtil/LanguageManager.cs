@@ -53,30 +53,30 @@ public class LanguageManager : MonoBehaviour
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
 
-            using (var TestPlugin = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (var activity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 
-                languagType = TestPlugin.Call<int>("getLanguageType");
+                languagType = activity.Call<int>("getLanguageType");
         }
 
-        string[] stringarrp = new string[] { "chinese/Textures", "chinese/Textures/LevelIcon", "chinese/UI 2.0", "chinese/UI 2.0/2.0" };
+        string[] spriteFolders = new string[] { "chinese/Textures", "chinese/Textures/LevelIcon", "chinese/UI 2.0", "chinese/UI 2.0/2.0" };
 
-        int spriteMun = 0;
+        int spriteCount = 0;
 
-        for (int i = 0; i < stringarrp.Length; i++)
+        for (int i = 0; i < spriteFolders.Length; i++)
         {
             //加载目录下 所有图片
-            var obj1 = Resources.LoadAll(stringarrp[i], typeof(Sprite));
+            var sprites = Resources.LoadAll(spriteFolders[i], typeof(Sprite));
             //存储到spriteArr
-            System.Array.Resize(ref spriteArr, spriteMun + obj1.Length);
-            for (var j = 0; j < obj1.Length; j++)
+            System.Array.Resize(ref spriteArr, spriteCount + sprites.Length);
+            for (var j = 0; j < sprites.Length; j++)
             {
-                spriteMun++;
-                spriteArr[spriteMun - 1] = (Sprite)obj1[j];
-                string key = spriteArr[spriteMun - 1].name;
+                spriteCount++;
+                spriteArr[spriteCount - 1] = (Sprite)sprites[j];
+                string key = spriteArr[spriteCount - 1].name;
 
                 if (!ht.ContainsKey(key))
                 {
-                    ht.Add(key, spriteArr[spriteMun - 1]);
+                    ht.Add(key, spriteArr[spriteCount - 1]);
                 }
             }
         }
@@ -134,7 +134,7 @@ public class LanguageManager : MonoBehaviour
         //获取当前语言环境
         int currentType = getLanguageType();
 
-        string l = str;
+        string translated = str;
 
         //匹配
         for (int i = 0; i < LanguageConfig.languageArray.GetLength(0); i++)
@@ -145,11 +145,11 @@ public class LanguageManager : MonoBehaviour
                 {
                     if (currentType == 1)
                     {
-                        l = LanguageConfig.languageArray[i, currentType];
+                        translated = LanguageConfig.languageArray[i, currentType];
                         break;
                     }
 
-                    l = LanguageConfig.languageArray[i, 2];
+                    translated = LanguageConfig.languageArray[i, 2];
 
 
                     break;
@@ -158,17 +158,17 @@ public class LanguageManager : MonoBehaviour
                 {
                     if (currentType == 3)
                     {
-                        l = LanguageConfig.arabicArray[i];
+                        translated = LanguageConfig.arabicArray[i];
                         break;
                     }
-                    l = LanguageConfig.languageArray[i, currentType];
+                    translated = LanguageConfig.languageArray[i, currentType];
                     break;
                 }
             }
         }
 
 
-        return l;
+        return translated;
     }
 
 
@@ -180,76 +180,76 @@ public class LanguageManager : MonoBehaviour
 
     public void changeTextPart(GameObject gopart)
     {
-        int ls = 1;
+        int sourceType = 1;
         if (changeType == 2)
         {
-            ls = 2;
+            sourceType = 2;
         }
-        print(getLanguageType() + "+" + ls);
-        if (getLanguageType() == ls)
+        print(getLanguageType() + "+" + sourceType);
+        if (getLanguageType() == sourceType)
         {
 
             return;
         }
 
         //获取当前所有text文本
-        var arry = gopart.transform.GetComponentsInChildren<Transform>(true);
+        var transforms = gopart.transform.GetComponentsInChildren<Transform>(true);
 
-        for (int i = 0; i < arry.Length; i++)
+        for (int i = 0; i < transforms.Length; i++)
         {
             //获取文本
-            if (arry[i].GetComponent<Text>())
+            if (transforms[i].GetComponent<Text>())
             {
 
-                Text txt = arry[i].GetComponent<Text>();
+                Text txt = transforms[i].GetComponent<Text>();
 
                 txt.font = font;
 
                 txt.text = getLanguageText(txt.text);
 
             }
-            else if (arry[i].GetComponent<Image>())
+            else if (transforms[i].GetComponent<Image>())
             {
 
-                Image img = arry[i].GetComponent<Image>();
+                Image img = transforms[i].GetComponent<Image>();
 
                 changeEnglishImage(img);
 
             }
-            else if (arry[i].GetComponent<Button>())
+            else if (transforms[i].GetComponent<Button>())
             {
 
                 //更新按钮图片 用这种更换的方式 可以不用 sprite 放到atlas里
-                if (arry[i].GetComponent<Button>().transition == UnityEngine.UI.Selectable.Transition.SpriteSwap)
+                if (transforms[i].GetComponent<Button>().transition == UnityEngine.UI.Selectable.Transition.SpriteSwap)
                 {
-                    var sprtStateChange = arry[i].GetComponent<Button>().spriteState;
-                    if (sprtStateChange.highlightedSprite != null)
+                    var spriteState = transforms[i].GetComponent<Button>().spriteState;
+                    if (spriteState.highlightedSprite != null)
                     {
-                        string ss = sprtStateChange.highlightedSprite.name + "_" + sprtStateChange.highlightedSprite.textureRect.width + "_" + sprtStateChange.highlightedSprite.textureRect.height;
-                        if (ht.Contains(ss))
+                        string highlightedKey = spriteState.highlightedSprite.name + "_" + spriteState.highlightedSprite.textureRect.width + "_" + spriteState.highlightedSprite.textureRect.height;
+                        if (ht.Contains(highlightedKey))
                         {
-                            sprtStateChange.highlightedSprite = (Sprite)ht[ss];
+                            spriteState.highlightedSprite = (Sprite)ht[highlightedKey];
                         }
                     }
 
-                    if (sprtStateChange.pressedSprite != null)
+                    if (spriteState.pressedSprite != null)
                     {
-                        string ss2 = sprtStateChange.pressedSprite.name + "_" + sprtStateChange.pressedSprite.textureRect.width + "_" + sprtStateChange.pressedSprite.textureRect.height;
-                        if (ht.Contains(ss2))
+                        string pressedKey = spriteState.pressedSprite.name + "_" + spriteState.pressedSprite.textureRect.width + "_" + spriteState.pressedSprite.textureRect.height;
+                        if (ht.Contains(pressedKey))
                         {
-                            sprtStateChange.pressedSprite = (Sprite)ht[ss2];
+                            spriteState.pressedSprite = (Sprite)ht[pressedKey];
                         }
                     }
 
-                    if (sprtStateChange.disabledSprite != null)
+                    if (spriteState.disabledSprite != null)
                     {
-                        string ss3 = sprtStateChange.disabledSprite.name + "_" + sprtStateChange.disabledSprite.textureRect.width + "_" + sprtStateChange.disabledSprite.textureRect.height;
-                        if (ht.Contains(ss3))
+                        string disabledKey = spriteState.disabledSprite.name + "_" + spriteState.disabledSprite.textureRect.width + "_" + spriteState.disabledSprite.textureRect.height;
+                        if (ht.Contains(disabledKey))
                         {
-                            sprtStateChange.disabledSprite = (Sprite)ht[ss3];
+                            spriteState.disabledSprite = (Sprite)ht[disabledKey];
                         }
                     }
-                    arry[i].GetComponent<Button>().spriteState = sprtStateChange;
+                    transforms[i].GetComponent<Button>().spriteState = spriteState;
                 }
             }
 
