@@ -35,7 +35,7 @@ public class ADManager : MonoBehaviour
     }
 
     //隐私政策
-    public void yizc()
+    public void yszc()
     {
         callAndroid("yszc");
     }

@@ -13,6 +13,6 @@ public class YszcScript : MonoBehaviour
 
 	public void clickMore()
 	{
-		ADManager._instance.yizc();
+		ADManager._instance.yszc();
 	}
 }
